@@ -38,7 +38,7 @@ namespace WhatsupAPISDK
             try
             {
 
-                HttpResponseMessage response = await Client.PostAsJsonAsync(URL, POSTClass);
+                HttpResponseMessage response = await Client.PostAsync(URL, POSTClass, _jsonMediaTypeFormatter);
 
                 try {
                     response.EnsureSuccessStatusCode();
@@ -63,7 +63,7 @@ namespace WhatsupAPISDK
 
                     }
                 }
-                return await response.Content.ReadAsAsync<R>();
+                return await response.Content.ReadAsAsync<R>(new[] { _jsonMediaTypeFormatter });
 
             }
             catch (System.Net.Http.HttpRequestException)
@@ -119,7 +119,7 @@ namespace WhatsupAPISDK
 
                     }
                 }
-                return await response.Content.ReadAsAsync<R>();
+                return await response.Content.ReadAsAsync<R>(new[] { _jsonMediaTypeFormatter });
 
             }
             catch (System.Net.Http.HttpRequestException)
